@@ -182,7 +182,7 @@ namespace TaxCalculate
         {
             // 正整数匹配
             string pattern = @"^[0-9]*[1-9][0-9]*$";
-            return Regex.IsMatch(value, pattern);
+            return Regex.IsMatch(value, pattern) && int.TryParse(value, out _);
         }
     }
 }

@@ -61,13 +61,17 @@ namespace TaxCalculate.Tests
         }
 
         [Fact]
-        public void AValueThatIsNotAPositiveIntegerGivesTheToastAndNoResult()
+        public void AValueThatIsNotAPositiveIntegerOrTooLargeGivesTheToastAndNoResult()
         {
             foreach (string screen in new[]
             {
                 Compute("calculate", "type editText1 10000"),
                 Compute("reverse", "type editText1 0", "type editText2 1000"),
-                Compute("optimize", "type editText1 10000", "type editText2 abc", "type editText6 1000")
+                Compute("optimize", "type editText1 10000", "type editText2 abc", "type editText6 1000"),
+                // Digit strings beyond the int range
+                Compute("calculate", "type editText1 99999999999", "type editText2 1000"),
+                Compute("reverse", "type editText1 8455", "type editText2 99999999999"),
+                Compute("optimize", "type editText1 10000", "type editText2 24000", "type editText6 99999999999")
             })
             {
                 Assert.Contains("toast: 您输入的数值不是正整数，请重新输入", screen);
