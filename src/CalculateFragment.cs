@@ -52,7 +52,7 @@ namespace TaxCalculate
             {
                 five = Convert.ToInt32(editText2.Text);
             }
-            editText2.TextChanged += (e, s) =>
+            editText2.TextChanged += (sender, e) =>
             {
                 if (IsInteger(editText2.Text))
                 {
@@ -60,7 +60,7 @@ namespace TaxCalculate
                 }
             };
 
-            button1.Click += (e, s) =>
+            button1.Click += (sender, e) =>
             {
                 if (radioButton1.Checked == true)
                 {

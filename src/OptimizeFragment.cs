@@ -69,7 +69,7 @@ namespace TaxCalculate
             {
                 five = Convert.ToInt32(editText6.Text);
             }
-            editText6.TextChanged += (e, s) =>
+            editText6.TextChanged += (sender, e) =>
             {
                 if (IsInteger(editText6.Text))
                 {
@@ -77,7 +77,7 @@ namespace TaxCalculate
                 }
             };
 
-            button1.Click += (e, s) =>
+            button1.Click += (sender, e) =>
             {
                 if (radioButton1.Checked == true)
                 {
